@@ -23,6 +23,9 @@ public class CreateQueryTests
     [InlineData("MST_単価_名称,11,設計単価",
         "delete from MST_単価_名称 where 単価名称コード = 11;",
         "insert into MST_単価_名称(単価名称コード,単価名称) values (11,'設計単価');")]
+    [InlineData("MST_単価_名称,12,'24 設計単価",
+        "delete from MST_単価_名称 where 単価名称コード = 12;",
+        "insert into MST_単価_名称(単価名称コード,単価名称) values (12,'''24 設計単価');")]
     [InlineData("MST_単位,m,メートル",
         "delete from MST_単位 where 単位コード = 'm';",
         "insert into MST_単位(単位コード,単位名) values ('m','メートル');")]

@@ -39,6 +39,7 @@ namespace Talvifen.EspInfo
 			// The cast gives null when the Install key has no "Path" value, yet null is still
 			// returned, so callers must also test InstallPath.
 			InstallPath = ( string )( installKey.GetValue( "Path" ) );
+			installKey.Close();
 
 			return null;
 
@@ -70,6 +71,7 @@ namespace Talvifen.EspInfo
 				return sb.ToString();
 			}
 			InstallPath = (string)(installKey.GetValue("Path"));
+			installKey.Close();
 
 			return null;
 		}

@@ -31,7 +31,7 @@ namespace AutoDset
             sb.Append(" values (");
             sb.Append(ProductNo); sb.Append(",");
             sb.Append(Dver); sb.Append(",");
-            sb.Append("'"); sb.Append(Dnendo); sb.Append("');");
+            sb.Append("'"); sb.Append(Dnendo.Replace("'", "''")); sb.Append("');");
 
             yield return sb.ToString();
 
@@ -72,7 +72,7 @@ namespace AutoDset
                 sb.Append(data[3]); sb.Append(",");
                 sb.Append(data[4]); sb.Append(",");
                 sb.Append(data[5]); sb.Append(",");
-                sb.Append("'"); sb.Append(data[6]); sb.Append("',");
+                sb.Append("'"); sb.Append(data[6].Replace("'", "''")); sb.Append("',");
                 if (data[7] == "") { sb.Append("Null"); }
                 else { sb.Append(data[7]); }
                 sb.Append(",");
@@ -115,7 +115,7 @@ namespace AutoDset
             sb.Append(data[2]); sb.Append(",");
             sb.Append(data[3]); sb.Append(",");
             sb.Append(data[4]); sb.Append(",");
-            sb.Append("'"); sb.Append(data[5]); sb.Append("',");
+            sb.Append("'"); sb.Append(data[5].Replace("'", "''")); sb.Append("',");
             for (int j = 6; j < data.Length; j++)
             {
                 if (data[j] == "") { sb.Append("Null"); }
@@ -162,7 +162,7 @@ namespace AutoDset
             sb.Append(data[0]); sb.Append(",");
             sb.Append(data[1]); sb.Append(",");
             if (data[2] == "") { sb.Append("Null"); }
-            else { sb.Append("'").Append(data[2]).Append("'"); }
+            else { sb.Append("'").Append(data[2].Replace("'", "''")).Append("'"); }
             sb.Append(",");
             if (data[3] == "") { sb.Append("Null"); }
             else { sb.Append(data[3]); }
@@ -199,7 +199,7 @@ namespace AutoDset
             sb.Append(data[0]); sb.Append(",");
             sb.Append(data[1]); sb.Append(",");
             sb.Append(data[2]); sb.Append(",");
-            if (data[3] != "") { sb.Append("'").Append(data[3]).Append("'"); }
+            if (data[3] != "") { sb.Append("'").Append(data[3].Replace("'", "''")).Append("'"); }
             else { sb.Append("Null"); }
             sb.Append(",");
             if (data[4] == "") { sb.Append("Null"); }
@@ -233,7 +233,7 @@ namespace AutoDset
             sb.Append("insert into MST_単価_名称(単価名称コード,単価名称)");
             sb.Append(" values (");
             sb.Append(data[0]); sb.Append(",");
-            sb.Append("'"); sb.Append(data[1]);
+            sb.Append("'"); sb.Append(data[1].Replace("'", "''"));
             sb.Append("'");
             sb.Append(");");
             yield return sb.ToString();
@@ -256,14 +256,14 @@ namespace AutoDset
 
             sb.Length = 0;
             sb.Append("delete from MST_単位");
-            sb.Append(" where 単位コード = "); sb.Append("'"); sb.Append(data[0]); sb.Append("'");
+            sb.Append(" where 単位コード = "); sb.Append("'"); sb.Append(data[0].Replace("'", "''")); sb.Append("'");
             sb.Append(";");
             yield return sb.ToString();
 
             sb.Length = 0;
             sb.Append("insert into MST_単位(単位コード,単位名)");
-            sb.Append(" values ("); sb.Append("'"); sb.Append(data[0]); sb.Append("'"); sb.Append(",");
-            sb.Append("'"); sb.Append(data[1]); sb.Append("'");
+            sb.Append(" values ("); sb.Append("'"); sb.Append(data[0].Replace("'", "''")); sb.Append("'"); sb.Append(",");
+            sb.Append("'"); sb.Append(data[1].Replace("'", "''")); sb.Append("'");
             sb.Append(");");
             yield return sb.ToString();
         }
@@ -290,13 +290,13 @@ namespace AutoDset
             for (i = 0; i < 3; i++)
             {
                 sb.Append("'");
-                sb.Append(data[i]);
+                sb.Append(data[i].Replace("'", "''"));
                 sb.Append("',");
             }
             sb.Append(data[3]);
             sb.Append(",");
             sb.Append("'");
-            sb.Append(data[4]);
+            sb.Append(data[4].Replace("'", "''"));
             sb.Append("');");
             yield return sb.ToString();
         }
@@ -319,9 +319,9 @@ namespace AutoDset
             sb.Length = 0;
             sb.Append("delete from SKS_単価対応");
             sb.Append(" where 積算資料コード = ");
-            sb.Append("'"); sb.Append(data[1]); sb.Append("'");
+            sb.Append("'"); sb.Append(data[1].Replace("'", "''")); sb.Append("'");
             sb.Append(" and 物価版コード = ");
-            sb.Append("'"); sb.Append(data[0]); sb.Append("'");
+            sb.Append("'"); sb.Append(data[0].Replace("'", "''")); sb.Append("'");
             sb.Append(";");
             yield return sb.ToString();
 
@@ -331,11 +331,11 @@ namespace AutoDset
             for (i = 0; i < 4; i++)
             {
                 sb.Append("'");
-                sb.Append(data[i]);
+                sb.Append(data[i].Replace("'", "''"));
                 sb.Append("',");
             }
             sb.Append("'");
-            sb.Append(data[4]);
+            sb.Append(data[4].Replace("'", "''"));
             sb.Append("');");
             yield return sb.ToString();
         }
@@ -376,7 +376,7 @@ namespace AutoDset
                 sb.Append(",");
             }
 
-            sb.Append("'"); sb.Append(data[6]); sb.Append("',");
+            sb.Append("'"); sb.Append(data[6].Replace("'", "''")); sb.Append("',");
 
             for (int j = 7; j < 12; j++)
             {
@@ -384,7 +384,7 @@ namespace AutoDset
                 else { sb.Append(data[j]); }
                 sb.Append(",");
             }
-            sb.Append("'"); sb.Append(data[12]); sb.Append("');");
+            sb.Append("'"); sb.Append(data[12].Replace("'", "''")); sb.Append("');");
             yield return sb.ToString();
         }
 
@@ -424,11 +424,11 @@ namespace AutoDset
                 else { sb.Append(data[j]); }
                 sb.Append(",");
             }
-            if (data[9] != "") { sb.Append("'").Append(data[9]).Append("'"); }
+            if (data[9] != "") { sb.Append("'").Append(data[9].Replace("'", "''")).Append("'"); }
             else { sb.Append("Null"); }
             sb.Append(",");
 
-            if (data[10] != "") { sb.Append("'").Append(data[10]).Append("'"); }
+            if (data[10] != "") { sb.Append("'").Append(data[10].Replace("'", "''")).Append("'"); }
             else { sb.Append("Null"); }
             sb.Append(",");
             for (int j = 11; j < 17; j++)
@@ -440,7 +440,7 @@ namespace AutoDset
             for (int j = 17; j < data.Length; j++)
             {
                 if (data[j] == "") { sb.Append("Null"); }
-                else { sb.Append("'").Append(data[j]).Append("'"); }
+                else { sb.Append("'").Append(data[j].Replace("'", "''")).Append("'"); }
                 if (j < data.Length - 1)
                 {
                     sb.Append(",");
@@ -480,7 +480,7 @@ namespace AutoDset
             sb.Append(data[0]); sb.Append(",");
             sb.Append(data[1]); sb.Append(",");
             if (data[2] == "") { sb.Append("Null"); }
-            else { sb.Append("'").Append(data[2]).Append("'"); }
+            else { sb.Append("'").Append(data[2].Replace("'", "''")).Append("'"); }
             sb.Append(",");
             if (data[3] == "") { sb.Append("Null"); }
             else { sb.Append(data[3]); }
@@ -524,7 +524,7 @@ namespace AutoDset
             sb.Append(data[4]); sb.Append(",");
             sb.Append(data[5]); sb.Append(",");
             if (data[6] == "") { sb.Append("Null"); }
-            else { sb.Append("'").Append(data[6]).Append("'"); }
+            else { sb.Append("'").Append(data[6].Replace("'", "''")).Append("'"); }
             sb.Append(");");
             yield return sb.ToString();
         }
@@ -559,15 +559,15 @@ namespace AutoDset
             sb.Append(data[0]); sb.Append(",");
             sb.Append(data[1]); sb.Append(",");
             sb.Append(data[2]); sb.Append(",");
-            sb.Append("'"); sb.Append(data[3]); sb.Append("'"); sb.Append(",");
-            sb.Append("'"); sb.Append(data[4]); sb.Append("'"); sb.Append(",");
-            sb.Append("'"); sb.Append(data[5]); sb.Append("'"); sb.Append(",");
-            sb.Append("'"); sb.Append(data[6]); sb.Append("'"); sb.Append(",");
+            sb.Append("'"); sb.Append(data[3].Replace("'", "''")); sb.Append("'"); sb.Append(",");
+            sb.Append("'"); sb.Append(data[4].Replace("'", "''")); sb.Append("'"); sb.Append(",");
+            sb.Append("'"); sb.Append(data[5].Replace("'", "''")); sb.Append("'"); sb.Append(",");
+            sb.Append("'"); sb.Append(data[6].Replace("'", "''")); sb.Append("'"); sb.Append(",");
             if (data[7] == "") { sb.Append("Null"); }
-            else { sb.Append("'").Append(data[7]).Append("'"); }
+            else { sb.Append("'").Append(data[7].Replace("'", "''")).Append("'"); }
             sb.Append(",");
             if (data[8] == "") { sb.Append("Null"); }
-            else { sb.Append("'").Append(data[8]).Append("'"); }
+            else { sb.Append("'").Append(data[8].Replace("'", "''")).Append("'"); }
             sb.Append(",");
             if (data[9] == "" || data[9] == "0") { sb.Append("0"); }
             else { sb.Append("1"); }
@@ -612,10 +612,10 @@ namespace AutoDset
             sb.Append(data[5]); sb.Append(",");
             sb.Append(data[6]); sb.Append(",");
             sb.Append(data[7]); sb.Append(",");
-            sb.Append("'"); sb.Append(data[8]); sb.Append("',");
-            sb.Append("'"); sb.Append(data[9]); sb.Append("',");
+            sb.Append("'"); sb.Append(data[8].Replace("'", "''")); sb.Append("',");
+            sb.Append("'"); sb.Append(data[9].Replace("'", "''")); sb.Append("',");
             sb.Append(data[10]); sb.Append(",");
-            sb.Append("'"); sb.Append(data[11]); sb.Append("');");
+            sb.Append("'"); sb.Append(data[11].Replace("'", "''")); sb.Append("');");
             yield return sb.ToString();
         }
 
