@@ -35,7 +35,7 @@ namespace AutoDset
                 return 1;
             }
 
-            //データベース名とパスワード取得(002のグローバルなEswXと同じもの)
+            //データベース名とパスワード取得(グローバルなEswXと同じもの)
             string DbName = "";
             string DbPass = "";
             Talvifen.EspInfo.EswX.GetDbName(ref DbName);
