@@ -14,20 +14,20 @@ namespace Talvifen.EspInfo
 		{
 			StringBuilder sb = new StringBuilder();
 
-			string InstallValuePath3 = "SOFTWARE\\株式会社 quavolin\\SUPER ESCON 業務積算\\";
+			string ProductKeyPath = "SOFTWARE\\株式会社 quavolin\\SUPER ESCON 業務積算\\";
 
 			// Clearing the length lets one builder be reused for the key path, the error message
 			// and each connection-string part.
 			sb.Length = 0;
-			sb.Append(InstallValuePath3);
+			sb.Append(ProductKeyPath);
 			sb.Append(Year);
 			sb.Append("\\Install");
 
-			string InstallValuePath2 = sb.ToString();
+			string InstallKeyPath = sb.ToString();
 
 			// Only HKEY_LOCAL_MACHINE is searched; a missing key returns a message and leaves
 			// InstallPath null.
-			RegistryKey installKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey( InstallValuePath2 );
+			RegistryKey installKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey( InstallKeyPath );
 			if( installKey == null )
 			{
 				sb.Length = 0;
@@ -52,16 +52,16 @@ namespace Talvifen.EspInfo
 		{
 			StringBuilder sb = new StringBuilder();
 
-			string InstallValuePath3 = "SOFTWARE\\株式会社 quavolin\\SUPER ESCON 業務積算 試用版\\";
+			string ProductKeyPath = "SOFTWARE\\株式会社 quavolin\\SUPER ESCON 業務積算 試用版\\";
 
 			sb.Length = 0;
-			sb.Append(InstallValuePath3);
+			sb.Append(ProductKeyPath);
 			sb.Append(Year);
 			sb.Append("\\Install");
 
-			string InstallValuePath2 = sb.ToString();
+			string InstallKeyPath = sb.ToString();
 
-			RegistryKey installKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(InstallValuePath2);
+			RegistryKey installKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(InstallKeyPath);
 			if (installKey == null)
 			{
 				sb.Length = 0;
