@@ -102,12 +102,7 @@ namespace Talvifen.EspInfo
 			sb.Append( ";" );
 			sb.Append( PasswordPart );
 
-
-			string connectString;
-
-			connectString = sb.ToString();
-
-			return connectString;
+			return sb.ToString();
 
 		}
 	}
