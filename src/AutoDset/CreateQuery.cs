@@ -219,7 +219,7 @@ namespace AutoDset
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             string[] data = new string[2];
             int i = 0;
-            for (i = 0; i < 2; i++)
+            for (i = 0; i < data.Length; i++)
             {
                 data[i] = CsvIo.Csv.GetCsvData(readText, i + 2);
             }
@@ -249,7 +249,7 @@ namespace AutoDset
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             string[] data = new string[2];
             int i = 0;
-            for (i = 0; i < 2; i++)
+            for (i = 0; i < data.Length; i++)
             {
                 data[i] = CsvIo.Csv.GetCsvData(readText, i + 2);
             }
@@ -279,7 +279,7 @@ namespace AutoDset
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             string[] data = new string[5];
             int i = 0;
-            for (i = 0; i < 5; i++)
+            for (i = 0; i < data.Length; i++)
             {
                 data[i] = CsvIo.Csv.GetCsvData(readText, i + 2);
             }
@@ -311,7 +311,7 @@ namespace AutoDset
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             string[] data = new string[5];
             int i = 0;
-            for (i = 0; i < 5; i++)
+            for (i = 0; i < data.Length; i++)
             {
                 data[i] = CsvIo.Csv.GetCsvData(readText, i + 2);
             }
