@@ -6,7 +6,7 @@ using Xunit;
 
 public class CreateQueryTests
 {
-    // Job 8: each table method, chosen by the row's first field as the program chooses it.
+    // Each table method, chosen by the row's first field as the program chooses it.
     [Theory]
     [InlineData("DBK_費目,1,2,3,4,5,6,直接人件費,,1",
         "delete from DBK_費目 where 基準番号 = 1 and 業務番号 = 2 and 業務中区分 = 3 and 費目番号 = 4 and 経費種別 = 5 and 経費細別 = 6;",
@@ -70,7 +70,6 @@ public class CreateQueryTests
         Assert.EndsWith(",1);", CreateQuery.MST_職種区分("MST_職種区分,1,2,3,A,B,C,D,技師,規格,2").Last());
     }
 
-    // Job 7
     [Fact]
     public void WorkTableGetsTheDataVersion()
     {

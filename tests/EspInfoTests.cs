@@ -12,7 +12,6 @@ public class EspInfoTests
         Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "registry"));
     }
 
-    // Jobs 2 and 3
     [Fact]
     public void InstallPathComesFromTheEditionsKey()
     {
@@ -28,7 +27,6 @@ public class EspInfoTests
         Assert.Null(path);
     }
 
-    // Job 4
     [Fact]
     public void ConnectionStringJoinsPathFileAndPassword()
     {
@@ -36,7 +34,6 @@ public class EspInfoTests
             DbInfo.GetEspConnectionString("/opt/db/", "esp", "pw"));
     }
 
-    // Job 5
     [Fact]
     public void EswXHandsBackTheSetValues()
     {
@@ -50,7 +47,6 @@ public class EspInfoTests
         Assert.Equal("expass1", sb.ToString());
     }
 
-    // Job 6
     [Fact]
     public void GlobalEswXHandsBackTheSetValues()
     {

@@ -32,7 +32,7 @@ public class ProgramTests
         }
     }
 
-    // Job 1, on the trial edition's year, so the fallback runs too.
+    // On the trial edition's year, so the fallback runs too.
     [Fact]
     public void LoadsCsvIntoTheInstalledDatabase()
     {
